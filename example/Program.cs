@@ -25,15 +25,15 @@ namespace EmojiSense
             foreach (var character in args.Length > 0 ? args[0] : "")
             {
                 view.TextSnapshot = new TextSnapshot(view.TextSnapshot.GetText() + character);
-                var caret = new SnapshotPoint(view.TextSnapshot, view.TextSnapshot.Length);
                 if (open != null)
                 {
                     continue;
                 }
 
+                var caret = new SnapshotPoint(view.TextSnapshot, view.TextSnapshot.Length);
+                var typed = new CompletionTrigger(CompletionTriggerReason.Insertion, view.TextSnapshot, character);
                 foreach (var source in sources)
                 {
-                    var typed = new CompletionTrigger(CompletionTriggerReason.Insertion, view.TextSnapshot, character);
                     var data = source.InitializeCompletion(typed, caret, CancellationToken.None);
                     if (data.Participation != CompletionParticipation.DoesNotProvideItems)
                     {
